@@ -53,9 +53,7 @@ public class LevelLoaderScript : MonoBehaviour
 
     public void DisplayFps()
     {
-        float timeDelta = 0f;
-        timeDelta = Time.frameCount / Time.time;
-        avgFrameRate = (int)(timeDelta);
+        avgFrameRate = (int)(Time.frameCount / Time.time);
         display_Text.text = avgFrameRate.ToString() + " FPS";
     }
 
